@@ -25,7 +25,11 @@ namespace RDR2RanchingV2
         {
             List<string> lines = readlines();
             int i = find(lines, key, section);
-            if (i < 0)
+            if (i >= 0)
+            {
+                lines[i] = key + "=" + value;
+            }
+            else
             {
                 i = ~i;
                 if (i == 0)
@@ -33,9 +37,8 @@ namespace RDR2RanchingV2
                     lines.Add("[" + section + "]");
                     i = lines.Count;
                 }
-                lines.Insert(i, "");
+                lines.Insert(i, key + "=" + value);
             }
-            lines[i] = key + "=" + value;
             File.WriteAllLines(path, lines);
         }
 

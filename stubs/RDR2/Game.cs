@@ -1,7 +1,7 @@
 // Stand-in for Red Dead Redemption 2 with ScriptHookRDR2DotNet (namespace RDR2), so that the script runs without the game.
 // The host (example/ or the tests) plays the game's part: it puts the player somewhere, presses controls,
 // runs frames with Script.Frame() and reads back what the game shows. Fades, tasks, weapons and
-// relationships record what was asked in Game.Asked and change nothing else.
+// relationships record what was last asked in Game.Asked and change nothing else.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -69,7 +69,8 @@ namespace RDR2
     {
         internal static readonly HashSet<eInputType> pressed = new HashSet<eInputType>();
 
-        public static readonly List<string> Asked = new List<string>();
+        // what was last asked of each call that changes nothing else
+        public static readonly Dictionary<string, string> Asked = new Dictionary<string, string>();
 
         public static Player Player { get; } = new Player();
 
@@ -93,17 +94,17 @@ namespace RDR2
 
         public static void DisableControlThisFrame(eInputType control)
         {
-            Asked.Add("DisableControlThisFrame " + control);
+            Asked["DisableControlThisFrame"] = control.ToString();
         }
 
         public static void FadeScreenIn(int ms)
         {
-            Asked.Add("FadeScreenIn " + ms);
+            Asked["FadeScreenIn"] = ms.ToString();
         }
 
         public static void FadeScreenOut(int ms)
         {
-            Asked.Add("FadeScreenOut " + ms);
+            Asked["FadeScreenOut"] = ms.ToString();
         }
     }
 
@@ -144,12 +145,12 @@ namespace RDR2
     {
         public void StartScenario(uint scenario, Vector3 position, int duration, bool playEnterAnim, bool playExitAnim)
         {
-            Game.Asked.Add("StartScenario " + scenario);
+            Game.Asked["StartScenario"] = scenario.ToString();
         }
 
         public void ClearTasks(bool immediately)
         {
-            Game.Asked.Add("ClearTasks");
+            Game.Asked["ClearTasks"] = "";
         }
     }
 
@@ -157,7 +158,7 @@ namespace RDR2
     {
         public void Select(uint weapon)
         {
-            Game.Asked.Add("Select " + weapon);
+            Game.Asked["Select"] = weapon.ToString();
         }
     }
 
@@ -178,7 +179,7 @@ namespace RDR2
 
         public void AttachTo(Entity entity, int bone, Vector3 offset, Vector3 rotation)
         {
-            Game.Asked.Add("AttachTo " + (int)entity);
+            Game.Asked["AttachTo"] = ((int)entity).ToString();
         }
     }
 
@@ -205,7 +206,7 @@ namespace RDR2
 
         public void AddModifier(eBlipModifier modifier)
         {
-            Game.Asked.Add("AddModifier " + modifier);
+            Game.Asked["AddModifier"] = modifier.ToString();
         }
 
         public void Delete()
@@ -282,12 +283,12 @@ namespace RDR2
 
         public static void AddRelationshipGroup(string name)
         {
-            Game.Asked.Add("AddRelationshipGroup " + name);
+            Game.Asked["AddRelationshipGroup"] = name;
         }
 
         public static void SetRelationshipBetweenGroups(eRelationshipType relationship, uint group, uint other)
         {
-            Game.Asked.Add("SetRelationshipBetweenGroups " + relationship + " " + group + " " + other);
+            Game.Asked["SetRelationshipBetweenGroups"] = relationship + " " + group + " " + other;
         }
     }
 }

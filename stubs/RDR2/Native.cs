@@ -1,12 +1,12 @@
 // Stand-in for ScriptHookRDR2DotNet's RDR2.Native (the game's native functions), so that the script runs without the game.
-// Audio, law and freezing record what was asked in Game.Asked and change nothing else.
+// Audio, law and freezing record what was last asked in Game.Asked and change nothing else.
 namespace RDR2.Native
 {
     public static class AUDIO
     {
         public static void SET_AUDIO_FLAG(string flag, bool toggle)
         {
-            Game.Asked.Add("SET_AUDIO_FLAG " + flag + " " + toggle);
+            Game.Asked["SET_AUDIO_FLAG"] = flag + " " + toggle;
         }
     }
 
@@ -14,12 +14,12 @@ namespace RDR2.Native
     {
         public static void _SET_LAW_DISABLED(bool toggle)
         {
-            Game.Asked.Add("_SET_LAW_DISABLED " + toggle);
+            Game.Asked["_SET_LAW_DISABLED"] = toggle.ToString();
         }
 
         public static void SET_DISABLE_DISTURBANCE_CRIMES(int player, bool toggle)
         {
-            Game.Asked.Add("SET_DISABLE_DISTURBANCE_CRIMES " + player + " " + toggle);
+            Game.Asked["SET_DISABLE_DISTURBANCE_CRIMES"] = player + " " + toggle;
         }
     }
 
@@ -27,12 +27,12 @@ namespace RDR2.Native
     {
         public static void CLEAR_PLAYER_WANTED_LEVEL(int player)
         {
-            Game.Asked.Add("CLEAR_PLAYER_WANTED_LEVEL " + player);
+            Game.Asked["CLEAR_PLAYER_WANTED_LEVEL"] = player.ToString();
         }
 
         public static void SET_EVERYONE_IGNORE_PLAYER(int player, bool toggle)
         {
-            Game.Asked.Add("SET_EVERYONE_IGNORE_PLAYER " + player + " " + toggle);
+            Game.Asked["SET_EVERYONE_IGNORE_PLAYER"] = player + " " + toggle;
         }
     }
 
@@ -67,7 +67,7 @@ namespace RDR2.Native
     {
         public static void FREEZE_ENTITY_POSITION(int entity, bool toggle)
         {
-            Game.Asked.Add("FREEZE_ENTITY_POSITION " + entity + " " + toggle);
+            Game.Asked["FREEZE_ENTITY_POSITION"] = entity + " " + toggle;
         }
     }
 }
