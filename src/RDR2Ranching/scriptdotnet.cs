@@ -929,11 +929,11 @@ namespace RDR2Ranching
                 case 3:
                     if (Game.IsControlReleased(inputjump))
                     {
-                        ma = 12;
+                        ma = 2;
                     }
                     if (Game.GameTime > timerb + 3000)
                     {
-                        selsection = 1;
+                        selsection = 0;
                         RDR2.UI.Screen.DisplaySubtitle("Opening..");
                         Wait(300);
                         boxprite = new RDR2.UI.Sprite("generic_textures", "inkroller_1a", new SizeF(290f, 400f), fas, Color.FromArgb(235, Color.Black));
@@ -959,7 +959,7 @@ namespace RDR2Ranching
                     Text5 = SetString(new PointF(135f, 290f), "Delete", 0.35f, Color.White);
                     Text4 = SetString(new PointF(135f, 260f), "Campaign", 0.35f, Color.White);
                     draws("Carrots", "Wheat", "Corn", 3);
-                    if (Game.IsControlJustPressed(inputup) && selsection > 1)
+                    if (Game.IsControlJustPressed(inputup) && selsection > 0)
                     {
                         selsection--;
                     }
@@ -1097,12 +1097,12 @@ namespace RDR2Ranching
         private int readplot(int plot, int stage)
         {
             string type = MyIni.Read("Plot " + plot + " Type", "Big Valley Cabin");
-            if (type == "Carrot" || type == "Corn" || type == "Wheat")
+            if (type == "Carrots" || type == "Corn" || type == "Wheat")
             {
                 stage = int.Parse(MyIni.Read("Plot " + plot + " Stage", "Big Valley Cabin"));
                 if (stage == 1 || stage == 2)
                 {
-                    if (type == "Carrot")
+                    if (type == "Carrots")
                     {
                         mo = stage == 1 ? "crp_carrots_sap_ba_sim" : "crp_carrots_ba_sim";
                     }
