@@ -473,11 +473,11 @@ namespace RDR2Ranching
         private Prop mb2;
         private Prop mb3;
         private Prop mb4;
-        private bool didex = false;
+        private bool moneyblipshown = false;
         private List<RDR2.Blip> wlist = new List<Blip>();
         private bool addtowl = false;
 
-        private RDR2.Math.Vector3 qa;
+        private RDR2.Math.Vector3 quitpos;
 
         private RDR2.Math.Vector3 ch1;
 
@@ -510,7 +510,7 @@ namespace RDR2Ranching
 
         private bool hd3;
 
-        private string wr;
+        private string jobtype;
 
         private RDR2.Prop mb5;
 
@@ -687,11 +687,11 @@ namespace RDR2Ranching
                     }
                     if (joboffer(new Vector3(1172.67f, 430.8875f, 92.783f)))
                     {
-                        wr = "c";
+                        jobtype = "c";
                         h1 = new Vector3(1183.771f, 434.715f, 92.71434f);
                         h2 = new Vector3(1180.459f, 428.7343f, 92.77943f);
                         hc = 2;
-                        qa = new Vector3(1172.67f, 430.8875f, 92.783f);
+                        quitpos = new Vector3(1172.67f, 430.8875f, 92.783f);
                         addmoneybox = mb1;
                         ch1 = new Vector3(1111.938f, 447.1934f, 96.25304f);
                         ch2 = new Vector3(1117.454f, 440.7408f, 96.2511f);
@@ -709,12 +709,12 @@ namespace RDR2Ranching
                         farea2 = new Vector3(1427.872f, -864.3878f, 59.79761f);
                         farea3 = new Vector3(1471.548f, -877.9902f, 54.15305f);
                         farea4 = new Vector3(1455.982f, -828.6f, 53.04408f);
-                        wr = "Hill Raven Ranch";
+                        jobtype = "Hill Raven Ranch";
                         h1 = new Vector3(1405.633f, -877.4634f, 62.68755f);
                         h2 = new Vector3(1426.674f, -876.3224f, 58.79598f);
                         h3 = new Vector3(1445.2f, -835.2858f, 56.04622f);
                         hc = 3;
-                        qa = new Vector3(1401.777f, -864.6376f, 63.81889f);
+                        quitpos = new Vector3(1401.777f, -864.6376f, 63.81889f);
                         addmoneybox = mb2;
                         ch1 = new Vector3(1111.938f, 447.1934f, 96.25304f);
                         ch2 = new Vector3(1117.454f, 440.7408f, 96.2511f);
@@ -724,12 +724,12 @@ namespace RDR2Ranching
                     }
                     if (joboffer(new Vector3(-2364.328f, -2387.492f, 62.18456f)))
                     {
-                        wr = "mc";
+                        jobtype = "mc";
                         h1 = new Vector3(-2439.904f, -2377.85f, 61.37252f);
                         h2 = new Vector3(-2415.514f, -2443.053f, 60.19337f);
                         h3 = new Vector3(-2408.545f, -2361.453f, 61.17555f);
                         hc = 3;
-                        qa = new Vector3(-2364.328f, -2387.492f, 62.18456f);
+                        quitpos = new Vector3(-2364.328f, -2387.492f, 62.18456f);
                         addmoneybox = mb3;
                         ch1 = new Vector3(-2417.614f, -2436.665f, 60.18333f);
                         ch2 = new Vector3(-2425.002f, -2433.514f, 60.92236f);
@@ -743,12 +743,12 @@ namespace RDR2Ranching
                     }
                     if (joboffer(new Vector3(811.7694f, 851.3437f, 116.7152f)))
                     {
-                        wr = "mc1";
+                        jobtype = "mc1";
                         h1 = new Vector3(819.0504f, 876.4532f, 116.9136f);
                         h2 = new Vector3(773.1176f, 906.1791f, 120.5013f);
                         h3 = new Vector3(818.7647f, 933.2939f, 118.7016f);
                         hc = 3;
-                        qa = new Vector3(811.7694f, 851.3437f, 116.7152f);
+                        quitpos = new Vector3(811.7694f, 851.3437f, 116.7152f);
                         addmoneybox = mb4;
                         ch1 = new Vector3(818.5672f, 867.5038f, 116.7872f);
                         ch2 = new Vector3(820.04f, 856.5753f, 116.7576f);
@@ -762,12 +762,12 @@ namespace RDR2Ranching
                     }
                     if (joboffer(new Vector3(2260.332f, -96.87514f, 45.44906f)))
                     {
-                        wr = "mc";
+                        jobtype = "mc";
                         h1 = new Vector3(2255.907f, -101.8765f, 45.70961f);
                         h2 = new Vector3(2272.434f, -122.0795f, 45.00344f);
                         h3 = new Vector3(2253.581f, -152.6315f, 46.17104f);
                         hc = 3;
-                        qa = new Vector3(2260.332f, -96.87514f, 45.44906f);
+                        quitpos = new Vector3(2260.332f, -96.87514f, 45.44906f);
                         addmoneybox = mb5;
                         ch1 = new Vector3(2266.191f, -142.4519f, 45.11395f);
                         ch2 = new Vector3(2251.316f, -147.7006f, 46.25678f);
@@ -788,7 +788,7 @@ namespace RDR2Ranching
                     cd1 = false;
                     cd2 = false;
                     cd3 = false;
-                    didex = false;
+                    moneyblipshown = false;
                     wmode = false;
                     wcount = 0;
                     pcount = true;
@@ -796,7 +796,7 @@ namespace RDR2Ranching
                     fstage2 = 0;
                     fstage3 = 0;
                     fstage4 = 0;
-                    if (wr == "Hill Raven Ranch")
+                    if (jobtype == "Hill Raven Ranch")
                     {
                         fstage1 = 2;
                         fstage2 = 2;
@@ -806,7 +806,7 @@ namespace RDR2Ranching
                         spawnhayblips();
                         ma = 102;
                     }
-                    else if (wr == "mc" || wr == "mc1")
+                    else if (jobtype == "mc" || jobtype == "mc1")
                     {
                         fstage1 = 2;
                         fstage2 = 2;
@@ -815,7 +815,7 @@ namespace RDR2Ranching
                         spawnblip(wpos, spritewater, "Water", true);
                         spawnchickenblips();
                         spawnhayblips();
-                        ma = wr == "mc" ? 103 : 104;
+                        ma = jobtype == "mc" ? 103 : 104;
                     }
                     else
                     {
@@ -1161,7 +1161,7 @@ namespace RDR2Ranching
 
         private void checkquit()
         {
-            if (distto(qa) < 2f)
+            if (distto(quitpos) < 2f)
             {
                 substitle("Press ~INPUT_JUMP~ to quit.");
                 if (Game.IsControlJustPressed(inputjump))
@@ -1184,11 +1184,11 @@ namespace RDR2Ranching
         private void showmoneyblip()
         {
             objectiveblip = true;
-            if (!didex)
+            if (!moneyblipshown)
             {
                 spawnblip(addmoneybox.Position, spriteobjective, "Money", true);
             }
-            didex = true;
+            moneyblipshown = true;
         }
 
         private void paybox()
