@@ -551,7 +551,7 @@ namespace RDR2Ranching
 
         private static readonly eInputType[] disabledcontrols =
         {
-            unchecked((eInputType)(-1879280170)),
+            inputaccept,
             unchecked((eInputType)(-562475458)),
             unchecked((eInputType)(-1404316431)),
             unchecked((eInputType)(-763919645)),
