@@ -662,12 +662,11 @@ namespace RDR2Ranching
                     spawnblip(new Vector3(-2364.328f, -2387.492f, 62.18456f), spritejob, "Ranching Job: MacFarlane's Ranch", false);
                     spawnblip(new Vector3(811.7694f, 851.3437f, 116.7152f), spritejob, "Ranching Job: Carmody Dell", false);
                     spawnblip(new Vector3(2260.332f, -96.87514f, 45.44906f), spritejob, "Ranching Job: MacLean's Ranch", false);
-                    PointF h = new PointF(61.59945f, 100.10033f);
                     enemweapons.Capacity = 20;
                     Wait(3000);
                     soundPlayer = new SoundPlayer();
                     soundPlayer2 = new SoundPlayer();
-                    boxpritemicro = new RDR2.UI.Sprite("generic_textures", "inkroller_1a", new SizeF(800f, 100f), h, Color.FromArgb(235, Color.Black));
+                    boxpritemicro = new RDR2.UI.Sprite("generic_textures", "inkroller_1a", new SizeF(800f, 100f), new PointF(61.59945f, 100.10033f), Color.FromArgb(235, Color.Black));
                     ma = 1;
                     break;
                 case 1:
